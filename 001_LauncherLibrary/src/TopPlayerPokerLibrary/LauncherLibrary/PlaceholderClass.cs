@@ -1,0 +1,9 @@
+namespace LauncherLibrary
+{
+    public class PlaceholderClass
+    {
+        public PlaceholderClass()
+        {
+        }
+    }
+}
