@@ -62,7 +62,7 @@ namespace TopPlayerPokerInstaller
         public static string GetAppName()
         {
             string path = ConstString.GetUnzipDirectoryPath();
-            return string.Format(@"{0}\{1}", path, AppProcessName);
+            return System.IO.Path.Combine(path, AppProcessName);
         }
     }
 }

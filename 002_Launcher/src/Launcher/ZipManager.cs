@@ -36,7 +36,7 @@ namespace TopPlayerPokerInstaller
 
                         if (entry.FullName != entry.Name)
                         {
-                            var dirPaths = System.IO.Path.GetDirectoryName(entry.FullName).Split(@"\");
+                            var dirPaths = System.IO.Path.GetDirectoryName(entry.FullName).Split('\\');
                             string combinePath = unzipPath;
                             foreach (string dirPath in dirPaths)
                             {

@@ -10,6 +10,5 @@ internal static class ApplicationConfiguration
         // To customize application configuration, see https://aka.ms/applicationconfiguration.
         System.Windows.Forms.Application.EnableVisualStyles();
         System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
-        System.Windows.Forms.Application.SetHighDpiMode(System.Windows.Forms.HighDpiMode.SystemAware);
     }
 }

@@ -21,6 +21,8 @@ namespace TopPlayerPokerInstaller
             StartButton = new CustomButton();
             UpdateButton = new CustomButton();
             versionLabel = new System.Windows.Forms.Label();
+            ReinstallButton = new CustomButton();
+            ScreenFocusCheckBox = new System.Windows.Forms.CheckBox();
             SuspendLayout();
             // 
             // MainProgressBar
@@ -96,6 +98,45 @@ namespace TopPlayerPokerInstaller
             UpdateButton.UseVisualStyleBackColor = false;
             UpdateButton.Click += UpdateButton_Click;
             // 
+            // ReinstallButton
+            // 
+            ReinstallButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            ReinstallButton.BackColor = System.Drawing.Color.Transparent;
+            ReinstallButton.BackgroundImage = Properties.Resources.newBtn;
+            ReinstallButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            ReinstallButton.Cursor = System.Windows.Forms.Cursors.Hand;
+            ReinstallButton.FlatAppearance.BorderColor = System.Drawing.Color.DimGray;
+            ReinstallButton.FlatAppearance.BorderSize = 0;
+            ReinstallButton.FlatAppearance.CheckedBackColor = System.Drawing.Color.Transparent;
+            ReinstallButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            ReinstallButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            ReinstallButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            ReinstallButton.ForeColor = System.Drawing.Color.Transparent;
+            ReinstallButton.Location = new System.Drawing.Point(640, 20);
+            ReinstallButton.MaximumSize = new System.Drawing.Size(140, 51);
+            ReinstallButton.MinimumSize = new System.Drawing.Size(126, 45);
+            ReinstallButton.Name = "ReinstallButton";
+            ReinstallButton.Size = new System.Drawing.Size(140, 51);
+            ReinstallButton.TabIndex = 10;
+            ReinstallButton.TabStop = false;
+            ReinstallButton.Text = "재설치";
+            ReinstallButton.UseVisualStyleBackColor = false;
+            ReinstallButton.Click += ReinstallButton_Click;
+            // 
+            // ScreenFocusCheckBox
+            // 
+            ScreenFocusCheckBox.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            ScreenFocusCheckBox.AutoSize = true;
+            ScreenFocusCheckBox.BackColor = System.Drawing.Color.Transparent;
+            ScreenFocusCheckBox.ForeColor = System.Drawing.Color.White;
+            ScreenFocusCheckBox.Location = new System.Drawing.Point(20, 400);
+            ScreenFocusCheckBox.Name = "ScreenFocusCheckBox";
+            ScreenFocusCheckBox.Size = new System.Drawing.Size(86, 19);
+            ScreenFocusCheckBox.TabIndex = 11;
+            ScreenFocusCheckBox.Text = "화면 포커스";
+            ScreenFocusCheckBox.UseVisualStyleBackColor = false;
+            ScreenFocusCheckBox.CheckedChanged += ScreenFocusCheckBox_CheckedChanged;
+            // 
             // versionLabel
             // 
             versionLabel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
@@ -120,6 +161,8 @@ namespace TopPlayerPokerInstaller
             Controls.Add(StartButton);
             Controls.Add(versionLabel);
             Controls.Add(UpdateButton);
+            Controls.Add(ReinstallButton);
+            Controls.Add(ScreenFocusCheckBox);
             Controls.Add(LoadLabel);
             Controls.Add(MainProgressBar);
             DoubleBuffered = true;
@@ -127,7 +170,6 @@ namespace TopPlayerPokerInstaller
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             MaximizeBox = false;
-            MdiChildrenMinimizedAnchorBottom = false;
             MinimizeBox = false;
             Name = "FormPartial";
             SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
@@ -142,5 +184,7 @@ namespace TopPlayerPokerInstaller
         private System.Windows.Forms.ProgressBar MainProgressBar;
         private CustomButton StartButton;
         private CustomButton UpdateButton;
+        private CustomButton ReinstallButton;
+        private System.Windows.Forms.CheckBox ScreenFocusCheckBox;
     }
 }

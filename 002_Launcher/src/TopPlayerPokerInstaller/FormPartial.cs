@@ -57,9 +57,11 @@ namespace TopPlayerPokerInstaller
             versionLabel.Font = FontManager.Instance.GetFont(10);
             UpdateButton.Font = FontManager.Instance.GetFont(12);
             StartButton.Font = FontManager.Instance.GetFont(12);
+            ReinstallButton.Font = FontManager.Instance.GetFont(12);
 
             UpdateButton.SetClickAnimation();
             StartButton.SetClickAnimation();
+            ReinstallButton.SetClickAnimation();
 
             m_StartProcessCount = 1;
 
@@ -205,7 +207,7 @@ namespace TopPlayerPokerInstaller
         delegate void UnzipDelegate(float progress, bool isDone);
         public void ProgressBarUpdate(float progress, bool isDone)
         {
-            int value = 50 + (int)MathF.Round((progress * 0.5f), MidpointRounding.AwayFromZero);
+            int value = 50 + (int)Math.Round((progress * 0.5f), MidpointRounding.AwayFromZero);
             LoadLabel.Text = string.Format("Download {0}%", value.ToString("D2"));
             MainProgressBar.Value = value;
 
@@ -457,6 +459,11 @@ namespace TopPlayerPokerInstaller
             RemoveLocalLow();
 
             UpdateButton_Click(sender, e);
+        }
+
+        private void ScreenFocusCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            IsScreenFocus = ScreenFocusCheckBox.Checked;
         }
 
         void RemoveLocalLow()
