@@ -10,8 +10,8 @@ VERSION=${VERSION:-1.01}                  # the game version the server offers: 
 LAUNCHER_VERSION=${LAUNCHER_VERSION:-1.2.8}     # the launcher version the server asks for
 cd "$(dirname "$0")/.."
 stubs=$PWD/stubs out=/var/lib/topplayerpoker-stubs   # one server per machine, whichever checkout runs this
-packages="mono-complete ca-certificates-mono libgdiplus xvfb fonts-nanum-extra gcc python3 openssl imagemagick"
-dpkg -s $packages >/dev/null 2>&1 || { apt-get update && apt-get install -y $packages; }
+packages="mono-complete ca-certificates-mono libgdiplus xvfb gcc python3 openssl"
+[ "$(dpkg-query -W -f='${db:Status-Abbrev}' $packages 2>/dev/null)" = "$(printf 'ii %.0s' $packages)" ] || { apt-get update && apt-get install -y $packages; }
 
 gcc -shared -fPIC -o $stubs/libfontfix.so $stubs/fontfix.c -ldl
 gcc -shared -fPIC -o $stubs/libuser32.so $stubs/user32.c
