@@ -28,10 +28,11 @@ with zipfile.ZipFile(sys.argv[2], "w") as z:
 printf 'version=%s\nLauncher_version=%s\n' $VERSION $LAUNCHER_VERSION > $out/www/LIVE/Bundles/info.bundle
 
 # The bundle server: bundles.example on this machine, its certificate trusted (Mono's store too).
-[ -f $out/cert.pem ] || openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=bundles.example \
-    -addext subjectAltName=DNS:bundles.example -keyout $out/key.pem -out $out/cert.pem
+[ -f $out/cert.pem ] || { pkill -f stubs/server.py && sleep 1; openssl req -x509 -newkey rsa:2048 -nodes -days 3650 \
+    -subj /CN=bundles.example -addext subjectAltName=DNS:bundles.example -keyout $out/key.pem -out $out/cert.pem; }
 cmp -s $out/cert.pem /usr/local/share/ca-certificates/bundles.example.crt ||
-    { cp $out/cert.pem /usr/local/share/ca-certificates/bundles.example.crt && update-ca-certificates && cert-sync --quiet $out/cert.pem; }
+    { cp $out/cert.pem /usr/local/share/ca-certificates/bundles.example.crt && update-ca-certificates &&
+      rm -rf /usr/share/.mono/*certs/Trust && cert-sync --quiet /etc/ssl/certs/ca-certificates.crt; }
 grep -q bundles.example /etc/hosts || echo '127.0.0.1 bundles.example' >> /etc/hosts
 (exec 3<>/dev/tcp/127.0.0.1/443) 2>/dev/null ||
     { nohup python3 $stubs/server.py $out/www $out/cert.pem $out/key.pem > $out/server.log 2>&1 & sleep 1; }
