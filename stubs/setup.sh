@@ -19,7 +19,7 @@ gcc -shared -fPIC -o $stubs/libuser32.so $stubs/user32.c
 # The game and the bundle: file entries only, one file in a subfolder.
 rm -rf $out/game && mkdir -p $out/game/TopPlayerPoker_Data $out/www/LIVE/Bundles/$VERSION
 mcs -r:System.Windows.Forms -r:System.Drawing -out:$out/game/탑플레이어포커.exe $stubs/Game.cs
-echo $VERSION > $out/game/TopPlayerPoker_Data/version.txt
+{ echo $VERSION; head -c 64M /dev/zero; } > $out/game/TopPlayerPoker_Data/data.bin   # large enough to see Download NN% rise
 python3 -c 'import os, sys, zipfile
 with zipfile.ZipFile(sys.argv[2], "w") as z:
     for folder, _, files in os.walk(sys.argv[1]):

@@ -93,7 +93,7 @@ public class FormPartialTests : IDisposable
 
         Assert.Equal(ServerInfo, File.ReadAllText(LocalInfo));
         Assert.True(new FileInfo(Game).Length > 0);
-        Assert.True(File.Exists(Path.Combine(ConstString.GetUnzipDirectoryPath(), "TopPlayerPoker_Data", "version.txt")));
+        Assert.True(File.Exists(Path.Combine(ConstString.GetUnzipDirectoryPath(), "TopPlayerPoker_Data", "data.bin")));
         Assert.Equal(ShownVersion(), Get<Control>("versionLabel").Text);
         Assert.Equal(100, Get<ProgressBar>("MainProgressBar").Value);
     }
