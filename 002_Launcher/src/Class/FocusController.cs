@@ -8,7 +8,7 @@ namespace TopPlayerPokerInstaller.Class
 {
     public static class FocusController
     {
-        static Thread[] serverThreads;
+        static bool started;
 
         [DllImport("user32.dll")]
         private static extern bool SetForegroundWindow(IntPtr hWnd);
@@ -20,14 +20,13 @@ namespace TopPlayerPokerInstaller.Class
         //게임 클라이언트(최대 Define.CLIENT_MAX_COUNT개)가 보내는 창 핸들을 받아 앞으로 가져옴
         public static void StartFocusControl()
         {
-            if (serverThreads != null)
+            if (started)
                 return;
 
-            serverThreads = new Thread[Define.CLIENT_MAX_COUNT];
-            for (int i = 0; i < serverThreads.Length; i++)
+            started = true;
+            for (int i = 0; i < Define.CLIENT_MAX_COUNT; i++)
             {
-                serverThreads[i] = new Thread(ServeClients) { IsBackground = true };
-                serverThreads[i].Start();
+                new Thread(ServeClients) { IsBackground = true }.Start();
             }
         }
 
