@@ -1,10 +1,13 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.IO.Pipes;
 using System.Net;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using TopPlayerPokerInstaller;
 using Xunit;
@@ -96,6 +99,59 @@ public class FormPartialTests : IDisposable
         Assert.True(File.Exists(Path.Combine(ConstString.GetUnzipDirectoryPath(), "TopPlayerPoker_Data", "data.bin")));
         Assert.Equal(ShownVersion(), Get<Control>("versionLabel").Text);
         Assert.Equal(100, Get<ProgressBar>("MainProgressBar").Value);
+    }
+
+    [Fact]
+    public void MainOpensTheLauncherAndDeletesTheDownloadedBundleOnExit()
+    {
+        string bundle = ConstString.GetLocalDataPath() + ConstString.zipFile;
+        File.WriteAllText(bundle, "");
+        var programForm = typeof(Program).GetField("form", BindingFlags.NonPublic | BindingFlags.Static);
+        programForm.SetValue(null, null);
+        bool offered = false;
+        new Thread(() =>
+        {
+            var until = DateTime.Now.AddSeconds(30);
+            while (!((form = programForm.GetValue(null) as FormPartial)?.IsHandleCreated ?? false)) Thread.Sleep(10);
+            while (!(offered = Get<Control>("UpdateButton").Visible) && DateTime.Now < until) Thread.Sleep(10);
+            form.BeginInvoke(new Action(form.Close));
+        }) { IsBackground = true }.Start();
+
+        typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+
+        Assert.True(offered);
+        Assert.False(File.Exists(bundle));
+    }
+
+    [Fact]
+    public void UnzipExtractsAnArchiveWithFolderEntries()
+    {
+        string zip = Path.Combine(Path.GetTempPath(), "folders.zip"), unzipPath = Path.Combine(Path.GetTempPath(), "folders");
+        File.Delete(zip);
+        using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+        {
+            archive.CreateEntry("Data/");
+            archive.CreateEntry("Data/game.dat");
+        }
+        bool done = false;
+
+        ZipManager.UnZipFileAsync(unzipPath, zip, (progress, isDone) => done = isDone);
+        WaitFor(() => done);
+
+        Assert.True(File.Exists(Path.Combine(unzipPath, "Data", "game.dat")));
+    }
+
+    [Fact]
+    public void StartProcessesRunsTheGameAndReturnsWhenItExitsEarly()
+    {
+        string started = Path.Combine(ConstString.GetUnzipDirectoryPath(), "started");
+        InstallFakeGame(ServerInfo);
+        File.WriteAllText(Game, "#!/bin/sh\ntouch '" + started + "'\n");
+        Process.Start("chmod", "+x '" + Game + "'").WaitForExit();
+        Open();
+
+        Assert.True(Task.Run(() => form.StartProcesses(1)).Wait(30000), "still waiting for the game's window");
+        Assert.True(File.Exists(started));
     }
 
     [Fact]

@@ -1,4 +1,3 @@
-using System.Collections;
 using System.IO;
 using LauncherLibrary;
 using Xunit;
@@ -27,7 +26,7 @@ public class Installer1Tests
     [Fact]
     public void UninstallRemovesTheGameAndAllOfTheLauncherButLauncherLibrary()
     {
-        new Installer1().Uninstall(new Hashtable());
+        new Installer1().Uninstall(null);
 
         Assert.False(File.Exists(ConstString.GetUnzipDirectoryZipPath()));
         Assert.False(File.Exists(ConstString.GetUnzipDirectoryInfoPath()));

@@ -39,9 +39,9 @@ namespace TopPlayerPokerInstaller
                 ApplicationConfiguration.Initialize();
                 form = new FormPartial();
 
-                Application.Run(form);
-
                 Application.ApplicationExit += Application_ApplicationExit;
+
+                Application.Run(form);
 
 
             }
@@ -85,7 +85,7 @@ namespace TopPlayerPokerInstaller
 
         private static void Application_ApplicationExit(object sender, EventArgs e)
         {
-            WebDownload.DeleteFile(ConstString.GetZipFilePath(version));
+            WebDownload.DeleteFile(ConstString.GetLocalDataPath() + ConstString.zipFile);
         }
         public static bool IsVC2015Installed()
         {

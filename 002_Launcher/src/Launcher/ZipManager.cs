@@ -48,7 +48,7 @@ namespace TopPlayerPokerInstaller
                             }
 
                         }
-                        entry.ExtractToFile(filePath);
+                        if (entry.Name != string.Empty) entry.ExtractToFile(filePath);
                         per = ((float)i / (float)archive.Entries.Count) * 100;
                         action.Invoke(per, false);
                         Thread.Sleep(10);

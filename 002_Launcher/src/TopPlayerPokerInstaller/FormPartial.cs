@@ -361,10 +361,10 @@ namespace TopPlayerPokerInstaller
                         }
 
 
-                        if (iter != null)
+                        if (iter != null && !iter.HasExited)
                         {
                             iter.WaitForInputIdle();
-                            while (iter.MainWindowHandle == IntPtr.Zero)
+                            while (iter.MainWindowHandle == IntPtr.Zero && !iter.HasExited)
                             {
                                 Thread.Sleep(100);
                                 iter.Refresh();
@@ -389,10 +389,10 @@ namespace TopPlayerPokerInstaller
                     {
                         Process iter = Process.Start(ConstString.GetAppName());
 
-                        if (iter != null)
+                        if (iter != null && !iter.HasExited)
                         {
                             iter.WaitForInputIdle();
-                            while (iter.MainWindowHandle == IntPtr.Zero)
+                            while (iter.MainWindowHandle == IntPtr.Zero && !iter.HasExited)
                             {
                                 Thread.Sleep(100);
                                 iter.Refresh();
