@@ -10,7 +10,7 @@ VERSION=${VERSION:-1.01}                  # the game version the server offers: 
 LAUNCHER_VERSION=${LAUNCHER_VERSION:-1.2.8}     # the launcher version the server asks for
 cd "$(dirname "$0")/.."
 stubs=$PWD/stubs out=/var/lib/topplayerpoker-stubs   # one server per machine, whichever checkout runs this
-packages="mono-complete ca-certificates-mono libgdiplus xvfb gcc python3 openssl"
+packages="mono-complete ca-certificates-mono libgdiplus xvfb fonts-nanum gcc python3 openssl"
 [ "$(dpkg-query -W -f='${db:Status-Abbrev}' $packages 2>/dev/null)" = "$(printf 'ii %.0s' $packages)" ] || { apt-get update && apt-get install -y $packages; }
 
 gcc -shared -fPIC -o $stubs/libfontfix.so $stubs/fontfix.c -ldl
