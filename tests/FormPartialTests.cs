@@ -86,6 +86,22 @@ public class FormPartialTests : IDisposable
     }
 
     [Fact]
+    public void VersionCheckClosesTheLauncherWhenTheServerFails()
+    {
+        string served = "/var/lib/topplayerpoker-stubs/www/LIVE/Bundles/info.bundle"; // the server stand-in's file (stubs/setup.sh)
+        File.Move(served, served + ".away");
+        try
+        {
+            Open();
+            WaitFor(() => !form.Visible);
+        }
+        finally
+        {
+            File.Move(served + ".away", served);
+        }
+    }
+
+    [Fact]
     public void DownloadUnzipsTheGameAndShowsStart()
     {
         Open();

@@ -7,6 +7,7 @@ using TopPlayerPokerInstaller.Class;
 using System.Runtime.InteropServices;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace TopPlayerPokerInstaller
 {
@@ -135,9 +136,9 @@ namespace TopPlayerPokerInstaller
             GetVersion(InfoFilePath, out Program.version, out var externalVersion);
 
             var value = WebDownload.GetData("https://bundles.example/LIVE/Bundles/" + "info.bundle");
-            await value;
+            await Task.WhenAny(value);
 
-            if (value.IsCompleted)
+            if (value.Status == TaskStatus.RanToCompletion)
             {
                 version = FindText(value.Result, "version=");
                 externalVersion = FindText(value.Result, "Launcher_version=");
