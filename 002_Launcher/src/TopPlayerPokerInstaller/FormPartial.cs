@@ -21,7 +21,7 @@ namespace TopPlayerPokerInstaller
         {
             get
             {
-                return @ConstString.GetLocalDataPath() + @"info.bundle";
+                return ConstString.GetLocalDataPath() + ConstString.info;
             }
         }
 
@@ -124,8 +124,8 @@ namespace TopPlayerPokerInstaller
         {
             if (bGameStart)
             {
-                var processesByName = GetProcessesByName("탑플레이어포커.exe".Replace(".exe", string.Empty));
-                if (processesByName.Length >= 4)
+                var processesByName = GetProcessesByName(ConstString.AppProcessName.Replace(".exe", string.Empty));
+                if (processesByName.Length >= Define.CLIENT_MAX_COUNT)
                 {
                     MessageBox.Show("게임이 이미 최대로 실행 중입니다.");
                     return;
@@ -135,7 +135,7 @@ namespace TopPlayerPokerInstaller
 
             GetVersion(InfoFilePath, out Program.version, out var externalVersion);
 
-            var value = WebDownload.GetData("https://bundles.example/LIVE/Bundles/" + "info.bundle");
+            var value = WebDownload.GetData(ConstString.GetInfoFilePath());
             await Task.WhenAny(value);
 
             if (value.Status == TaskStatus.RanToCompletion)
@@ -143,7 +143,7 @@ namespace TopPlayerPokerInstaller
                 version = FindText(value.Result, "version=");
                 externalVersion = FindText(value.Result, "Launcher_version=");
 
-                if (externalVersion != "1.2.8")
+                if (externalVersion != ConstString.LauncherVersion)
                 {
                     if (MessageBox.Show("최신 버전 설치를 위해 홈페이지로 이동합니다.", "업데이트 필요", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
@@ -229,9 +229,9 @@ namespace TopPlayerPokerInstaller
             GetVersion(InfoFilePath, out version, out string externalVersion);
             Program.version = version;
 
-            string targetDirectory = @ConstString.GetLocalDataPath() + @"TopPlayerPoker.bundle";
-            ZipManager.UnZipFileAsync(@$"{ConstString.GetUnzipDirectoryPath()}",
-                @targetDirectory, (progress, isDone) => { Invoke(new UnzipDelegate(ProgressBarUpdate), progress, isDone); });
+            string targetDirectory = ConstString.GetLocalDataPath() + ConstString.zipFile;
+            ZipManager.UnZipFileAsync(ConstString.GetUnzipDirectoryPath(),
+                targetDirectory, (progress, isDone) => { Invoke(new UnzipDelegate(ProgressBarUpdate), progress, isDone); });
         }
 
         void ShowStartButton()
@@ -271,7 +271,7 @@ namespace TopPlayerPokerInstaller
                 return;
             }
 
-            Process[] allRunningProcesses = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("탑플레이어포커.exe"));
+            Process[] allRunningProcesses = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(ConstString.AppProcessName));
             if (allRunningProcesses != null && allRunningProcesses.Length > 0)
             {
                 MessageBox.Show("탑 플레이어 포커가 이미 실행중입니다.", "경고", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -300,10 +300,10 @@ namespace TopPlayerPokerInstaller
         {
             float widthRatio = 16f / 9f;   // Ratio of game window's width to height.
 
-            var currentProcesses = GetProcessesByName(Path.GetFileNameWithoutExtension("탑플레이어포커.exe"))
+            var currentProcesses = GetProcessesByName(Path.GetFileNameWithoutExtension(ConstString.AppProcessName))
                 .ToList();
 
-            int neededProcesses = Math.Min(currentProcesses.Count + newProcessCount, 4);
+            int neededProcesses = Math.Min(currentProcesses.Count + newProcessCount, Define.CLIENT_MAX_COUNT);
 
             var screens = Screen.AllScreens.OrderByDescending(s => s.Primary).ToList();
             int numScreens = screens.Count;
@@ -421,16 +421,16 @@ namespace TopPlayerPokerInstaller
             MainProgressBar.Show();
             LoadLabel.Show();
             MainProgressBar.Value = 0;
-            string targetDirectory = @ConstString.GetLocalDataPath() + @"TopPlayerPoker.bundle";
+            string targetDirectory = ConstString.GetLocalDataPath() + ConstString.zipFile;
 
             if (File.Exists(targetDirectory))
             {
                 File.Delete(targetDirectory);
             }
 
-            string zipDonwloadPath = @"https://bundles.example/LIVE/Bundles/" + @version + "/";
+            string zipDonwloadPath = ConstString.Uri + version + "/";
 
-            zipFile = new DownloadFile(zipDonwloadPath, "TopPlayerPoker.bundle", "TopPlayerPoker.bundle");
+            zipFile = new DownloadFile(zipDonwloadPath, ConstString.zipFile, ConstString.zipFile);
             zipFile.ProgressChanged = ProgressChanged;
             zipFile.CompleteEvent = Completed;
         }
@@ -446,7 +446,7 @@ namespace TopPlayerPokerInstaller
             }
 
             MainProgressBar.Value = 50;
-            infoFile = new DownloadFile("https://bundles.example/LIVE/Bundles/", "info.bundle", "info.bundle");
+            infoFile = new DownloadFile(ConstString.Uri, ConstString.info, ConstString.info);
             infoFile.CompleteEvent = CompleteInfo;
         }
 
@@ -484,7 +484,7 @@ namespace TopPlayerPokerInstaller
         private bool IsShowGameProcess()
         {
             // "TopPlayerPokerInstaller"를 제외한 실행중인 프로세스 확인
-            Process[] allRunningProcesses = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("탑플레이어포커.exe"));
+            Process[] allRunningProcesses = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(ConstString.AppProcessName));
             if (allRunningProcesses != null && allRunningProcesses.Length > 0)
             {
                 MessageBox.Show("게임을 종료한 뒤 다시 시도해주세요.", "게임이 실행 중입니다", MessageBoxButtons.OK);
@@ -516,14 +516,14 @@ namespace TopPlayerPokerInstaller
 
         void ShowError()
         {
-            string targetDirectory = @ConstString.GetLocalDataPath() + @"TopPlayerPoker.bundle";
+            string targetDirectory = ConstString.GetLocalDataPath() + ConstString.zipFile;
 
             if (File.Exists(targetDirectory))
             {
                 File.Delete(targetDirectory);
             }
 
-            string infoDirectory = @ConstString.GetLocalDataPath() + @"info.bundle";
+            string infoDirectory = ConstString.GetLocalDataPath() + ConstString.info;
 
             if (File.Exists(infoDirectory))
             {
@@ -534,7 +534,7 @@ namespace TopPlayerPokerInstaller
         {
             float widthRatio = 16f / 9f;   // Ratio of game window's width to height.
 
-            string processesName = Path.GetFileNameWithoutExtension("탑플레이어포커.exe");
+            string processesName = Path.GetFileNameWithoutExtension(ConstString.AppProcessName);
             var targetHandle = GetForegroundWindow();
 
             var screens = Screen.AllScreens.OrderByDescending(s => s.Primary).ToList();
