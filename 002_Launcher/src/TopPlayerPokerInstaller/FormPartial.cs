@@ -229,9 +229,9 @@ namespace TopPlayerPokerInstaller
             GetVersion(InfoFilePath, out version, out string externalVersion);
             Program.version = version;
 
-            string targetDirectory = ConstString.GetLocalDataPath() + ConstString.zipFile;
+            string zipFilePath = ConstString.GetLocalDataPath() + ConstString.zipFile;
             ZipManager.UnZipFileAsync(ConstString.GetUnzipDirectoryPath(),
-                targetDirectory, (progress, isDone) => { Invoke(new UnzipDelegate(ProgressBarUpdate), progress, isDone); });
+                zipFilePath, (progress, isDone) => { Invoke(new UnzipDelegate(ProgressBarUpdate), progress, isDone); });
         }
 
         void ShowStartButton()
@@ -330,10 +330,10 @@ namespace TopPlayerPokerInstaller
 
                     int width = Math.Min(cellWidth, (int)(cellHeight * widthRatio));
 
-                    float verticalSpacing = 0f;
+                    float horizontalSpacing = 0f;
                     if (width != cellWidth)
                     {
-                        verticalSpacing = (cellWidth - width) * numColumns;
+                        horizontalSpacing = (cellWidth - width) * numColumns;
                     }
 
                     int height = (int)(width / widthRatio);
@@ -345,11 +345,11 @@ namespace TopPlayerPokerInstaller
 
                     for (int i = 0; i < processesToLaunchOnThisScreen && launchedProcesses < neededProcesses; i++, launchedProcesses++)
                     {
-                        int col_num = i / numColumns;
-                        int row_num = i % numColumns;
+                        int row_num = i / numColumns;
+                        int col_num = i % numColumns;
 
-                        int left = (int)(screenBounds.X + row_num * width + verticalSpacing);
-                        int top = screenBounds.Y + col_num * height;
+                        int left = (int)(screenBounds.X + col_num * width + horizontalSpacing);
+                        int top = screenBounds.Y + row_num * height;
 
                         Process iter;
                         if (launchedProcesses < currentProcesses.Count)
@@ -421,11 +421,11 @@ namespace TopPlayerPokerInstaller
             MainProgressBar.Show();
             LoadLabel.Show();
             MainProgressBar.Value = 0;
-            string targetDirectory = ConstString.GetLocalDataPath() + ConstString.zipFile;
+            string zipFilePath = ConstString.GetLocalDataPath() + ConstString.zipFile;
 
-            if (File.Exists(targetDirectory))
+            if (File.Exists(zipFilePath))
             {
-                File.Delete(targetDirectory);
+                File.Delete(zipFilePath);
             }
 
             string zipDonwloadPath = ConstString.Uri + version + "/";
@@ -516,18 +516,18 @@ namespace TopPlayerPokerInstaller
 
         void ShowError()
         {
-            string targetDirectory = ConstString.GetLocalDataPath() + ConstString.zipFile;
+            string zipFilePath = ConstString.GetLocalDataPath() + ConstString.zipFile;
 
-            if (File.Exists(targetDirectory))
+            if (File.Exists(zipFilePath))
             {
-                File.Delete(targetDirectory);
+                File.Delete(zipFilePath);
             }
 
-            string infoDirectory = ConstString.GetLocalDataPath() + ConstString.info;
+            string infoFilePath = ConstString.GetLocalDataPath() + ConstString.info;
 
-            if (File.Exists(infoDirectory))
+            if (File.Exists(infoFilePath))
             {
-                File.Delete(infoDirectory);
+                File.Delete(infoFilePath);
             }
         }
         private void SortWindow()
@@ -570,10 +570,10 @@ namespace TopPlayerPokerInstaller
                 int width = Math.Min(cellWidth, (int)(cellHeight * widthRatio));
                 int height = (int)(width / widthRatio);
 
-                float verticalSpacing = 0f;
+                float horizontalSpacing = 0f;
                 if (width != cellWidth)
                 {
-                    verticalSpacing = (cellWidth - width) * numColumns;
+                    horizontalSpacing = (cellWidth - width) * numColumns;
                 }
 
                 if (height > cellHeight)
@@ -586,7 +586,7 @@ namespace TopPlayerPokerInstaller
                     int row_num = i / numColumns;
                     int col_num = i % numColumns;
 
-                    int left = (int)(bounds.X + col_num * width + verticalSpacing);
+                    int left = (int)(bounds.X + col_num * width + horizontalSpacing);
                     int top = bounds.Y + row_num * height;
 
                     Process process = processes[uiCount++];
