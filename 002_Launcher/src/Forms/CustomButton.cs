@@ -16,28 +16,26 @@ namespace TopPlayerPokerInstaller
 
         public void SetClickAnimation()
         {
-            Button button = this;
-            Point normalSize = new Point(button.Size.Width, button.Size.Height);
             int widthResize = (int)((MaximumSize.Width - MinimumSize.Width) * 0.5f);
             int heightResize = (int)((MaximumSize.Height - MinimumSize.Height) * 0.5f);
 
-            Point maxPos = button.Location;
-            Point minPos = new Point((int)(button.Location.X + widthResize), (int)(button.Location.Y + heightResize));
+            Point maxPos = Location;
+            Point minPos = new Point(Location.X + widthResize, Location.Y + heightResize);
 
             float fontSize = Font.Size;
             Font originFont = Font;
             Font textResizedFont = FontManager.Instance.GetFont((int)(fontSize * 0.9f));
 
-            button.MouseUp += (_, args) =>
+            MouseUp += (_, args) =>
             {
                 Size = MaximumSize;
-                button.Location = maxPos;
+                Location = maxPos;
                 Font = originFont;
             };
-            button.MouseDown += (_, args) =>
+            MouseDown += (_, args) =>
             {
                 Size = MinimumSize;
-                button.Location = minPos;
+                Location = minPos;
                 Font = textResizedFont;
             };
         }
@@ -53,28 +51,25 @@ namespace TopPlayerPokerInstaller
             DateTime animationStarted = DateTime.Now;
             TimeSpan animationDuration = TimeSpan.FromMilliseconds(animationMilliseconds);
 
-            Button button = this;
-            Point normalSize = new Point(button.Size.Width, button.Size.Height);
-
             int widthResize = (int)((MaximumSize.Width - MinimumSize.Width) * 0.5f);
             int heightResize = (int)((MaximumSize.Height - MinimumSize.Height) * 0.5f);
 
-            Point maxPos = button.Location;
-            Point minPos = new Point((int)(button.Location.X + widthResize), (int)(button.Location.Y + heightResize));
+            Point maxPos = Location;
+            Point minPos = new Point(Location.X + widthResize, Location.Y + heightResize);
 
             //폰트크기의 90%로 줄인 크기
             float fontSize = Font.Size;
             Font originFont = Font;
             Font textResizedFont = FontManager.Instance.GetFont((int)(fontSize * 0.9f));
 
-            button.MouseUp += (_, args) =>
+            MouseUp += (_, args) =>
             {
                 mouseUp.Start();
                 mouseDown.Stop();
                 animationStarted = DateTime.Now;
                 Font = originFont;
             };
-            button.MouseDown += (_, args) =>
+            MouseDown += (_, args) =>
             {
                 mouseUp.Stop();
                 mouseDown.Start();
@@ -92,7 +87,7 @@ namespace TopPlayerPokerInstaller
                 }
 
                 Size = Lerp(MinimumSize, MaximumSize, (float)timeMultiply);
-                button.Location = Lerp(minPos, maxPos, (float)timeMultiply);
+                Location = Lerp(minPos, maxPos, (float)timeMultiply);
             };
             mouseDown.Tick += (_, args) =>
             {
@@ -105,7 +100,7 @@ namespace TopPlayerPokerInstaller
                 }
 
                 Size = Lerp(MaximumSize, MinimumSize, (float)timeMultiply);
-                button.Location = Lerp(maxPos, minPos, (float)timeMultiply);
+                Location = Lerp(maxPos, minPos, (float)timeMultiply);
             };
         }
 

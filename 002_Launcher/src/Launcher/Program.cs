@@ -61,7 +61,6 @@ namespace TopPlayerPokerInstaller
             try
             {
                 // 마지막 코드를 대기, 관리자 권한 필요
-                Stopwatch stopwatch = Stopwatch.StartNew();
                 foreach (Process p in Process.GetProcessesByName("msiexec"))
                 {
                     if (p.MainWindowTitle == "TPPAlphaSetup" && p != null)

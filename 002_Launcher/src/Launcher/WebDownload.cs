@@ -35,11 +35,11 @@ namespace TopPlayerPokerInstaller
 
             if (e != null && e.Error != null)
             {
-                downloadEvent.Invoke((float)100f, true, e.Error);
+                downloadEvent.Invoke(100f, true, e.Error);
                 return;
             }
 
-            downloadEvent.Invoke((float)100, true, null);
+            downloadEvent.Invoke(100f, true, null);
         }
         public static void DeleteFile(string filePath)
         {

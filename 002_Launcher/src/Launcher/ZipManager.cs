@@ -29,7 +29,6 @@ namespace TopPlayerPokerInstaller
                     for (int i = 0; i < archive.Entries.Count; i++)
                     {
                         var entry = archive.Entries[i];
-                        string fullName = entry.FullName;
                         string filePath = System.IO.Path.Combine(unzipPath, entry.FullName);
                         //0715 폴더 만들어짐
                         float per = 0;
