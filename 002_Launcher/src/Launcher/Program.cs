@@ -88,8 +88,8 @@ namespace TopPlayerPokerInstaller
         }
         public static bool IsVC2015Installed()
         {
-            string UninstallKey = @"SOFTWARE\Microsoft\VisualStudio\14.0\VC\Runtimes";
-            using (RegistryKey parent = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(UninstallKey))
+            string RuntimesKey = @"SOFTWARE\Microsoft\VisualStudio\14.0\VC\Runtimes";
+            using (RegistryKey parent = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(RuntimesKey))
             {
                 if (parent != null)
                 {
