@@ -523,11 +523,9 @@ namespace TopPlayerPokerInstaller
                 File.Delete(zipFilePath);
             }
 
-            string infoFilePath = ConstString.GetLocalDataPath() + ConstString.info;
-
-            if (File.Exists(infoFilePath))
+            if (File.Exists(InfoFilePath))
             {
-                File.Delete(infoFilePath);
+                File.Delete(InfoFilePath);
             }
         }
         private void SortWindow()
